@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using UnityStandardAssets.Vehicles.Car;
-using UnityEngine.Advertisements;
 
 public class GameController : MonoBehaviour
 {

@@ -1,0 +1,6 @@
+namespace Z
+{
+	public enum GameMode {
+		Race
+	}
+}

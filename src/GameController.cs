@@ -41,9 +41,9 @@ public class GameController : MonoBehaviour
     // Use this for initialization
     void Start() {
         state = 0;
-        // LevelNo is 1-based; SetLevel uses LevelNo minus one as a child index, so an unset 0
-        // would index -1.
-        levelNo = PlayerPrefs.GetInt("LevelNo");
+        // LevelNo is 1-based and defaults to 1, as in LookAtScript, since SetLevel uses LevelNo
+        // minus one as a child index.
+        levelNo = PlayerPrefs.GetInt("LevelNo", 1);
         print("L" +levelNo);
         SetLevel();
     }
@@ -107,9 +107,13 @@ public class GameController : MonoBehaviour
         Camera.main.GetComponent<AudioSource>().PlayOneShot(clip);;
     }
     /// <summary>
-    /// Reloads GamePlay with the stored LevelNo; nothing here advances it.
+    /// Moves LevelNo on, only below the unlocked count and never past 10, then reloads GamePlay.
     /// </summary>
     public void OnNext() {
+        int levelno = PlayerPrefs.GetInt("LevelNo");
+        if (levelno < PlayerPrefs.GetInt("UnlockLevels") && levelno != 10) {
+            PlayerPrefs.SetInt("LevelNo", levelno + 1);
+        }
         Loading.SetActive(true);
         Time.timeScale = 1;
         Application.LoadLevel("GamePlay");

@@ -15,10 +15,12 @@ public class GameOver : MonoBehaviour {
 	}
 	public void OnHome(){
 		Loading.SetActive(true);
+		Time.timeScale = 1;
 		Application.LoadLevel("LevelSelection");
 	}
 	public void OnRestart(){
 		Loading.SetActive(true);
+		Time.timeScale = 1;
 		Application.LoadLevel("ChallangeMode");
 	}
 	public void OnNext(){
@@ -30,6 +32,7 @@ public class GameOver : MonoBehaviour {
 			PlayerPrefs.SetInt ("LevelNo", levelno + 1);
 		} 
 		Loading.SetActive(true);
+		Time.timeScale = 1;
 		Application.LoadLevel("ChallangeMode");
 
 	}

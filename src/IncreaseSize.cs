@@ -92,6 +92,10 @@ public class IncreaseSize : MonoBehaviour {
 		Time.timeScale = 0;
 		levelno = PlayerPrefs.GetInt ("LevelNo");
 		unlockno = PlayerPrefs.GetInt ("UnlockLevels");
+		// Completing the highest unlocked level below 10 unlocks the next one.
+		if (levelno == unlockno && levelno < 10) {
+			PlayerPrefs.SetInt ("UnlockLevels", levelno + 1);
+		}
 		// After levels 2, 5 and 8 the rate dialog shows alongside the completion dialog.
 		if (levelno == 2  || levelno == 5 || levelno == 8) {
 			RateUSDialog.SetActive (true);

@@ -38,9 +38,11 @@ public class MainMenuControler : MonoBehaviour {
 	}
 
 	public void OnRateUs(){
+		Application.OpenURL (Z.ZSettings.Instance.GetRateUsLink ());
 	}
 
 	public void OnMoreApps(){
+		Application.OpenURL (Z.ZSettings.Instance.GetMoreAppsLink ());
 	}
 
 	public void OnNo(){

@@ -51,7 +51,7 @@ for (int played = 0; played < 6; played++)
     var truck = Find<checkTruckCollision>().transform;
     Say($"level {level}: {truck.gameObject.name} at {truck.position} facing {truck.rotation.eulerAngles.y}°, "
         + $"parking point {Active("ParkingPoint")}, map at {Find<MapCanvasController>().transform.position}, "
-        + $"arrow facing {Find<LookAtScript>()?.transform.rotation.eulerAngles.y}°, steer buttons {GameObject.Find("SteerButtonL")?.GetComponent<Image>().enabled}, UI shows {Shows("UI")}");
+        + $"arrow facing {Find<LookAtScript>()?.transform.rotation.eulerAngles.y:0}°, steer buttons {GameObject.Find("SteerButtonL")?.GetComponent<Image>().enabled}, UI shows {Shows("UI")}");
     Scenes.Touch("OnTriggerEnter", "Parking" + level);
     Run(1);
     Say($"entered Parking{level}: bar shows {Shows("ParkingBar")}");
@@ -86,7 +86,9 @@ Find<GameController>().OnHome();
 Run(1);
 Say("home");
 
+PlayerPrefs.DeleteAll();
 Engine.Load("StageSelection");
+Say("a new player's first run");
 Find<StageSelection>().OnBack();
 Run(1);
 Say("stage selection, back");

@@ -10,5 +10,9 @@ namespace Z
 		public string GetRateUsLink () {
 			return "market://details?id=" + Application.identifier;
 		}
+
+		public string GetMoreAppsLink () {
+			return "market://search?q=pub:" + Application.companyName;
+		}
 	}
 }

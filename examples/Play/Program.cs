@@ -2,80 +2,70 @@
 // would and runs frames, printing what the game's scripts did.
 using UnityEngine;
 using UnityEngine.UI;
+using static Scenes;
 
-Scenes.Register();
+Register();
 Engine.Load("MainMenu");
 Run(1);
-Say($"menu: ZAds made {Shows("ZAds")}, sleep timeout {Screen.sleepTimeout}");
+Say($"ZAds made {Shows("ZAds")}, sleep timeout {Screen.sleepTimeout}");
 var menu = Find<MainMenuControler>();
 Engine.keys.Add(KeyCode.Escape);
 Run(1);
 Engine.keys.Clear();
 Say($"Escape held: Exit shows {Shows("Exit")}");
 menu.OnNo();
-Say($"No: Exit shows {Shows("Exit")}");
-menu.OnExit();
+Say($"No: Exit shows {Shows("Exit")}; Yes, Rate Us, More Apps, sound:");
 menu.OnYes();
-Say($"Exit, Yes: quit {Engine.quit}");
 menu.OnRateUs();
 menu.OnMoreApps();
-Say($"Rate Us, More Apps: last link {Engine.url ?? "none"}");
 menu.OnButtonSound();
 menu.OnPlayMode(1);
 Say($"play mode 1: steering choice shows {Shows("SteerSelection")}");
 menu.SelectSteer(2);
 Run(2);
-Say($"steering 2: mode {Pref("mode")}, tilt {Pref("tilt")}, unlocked {Pref("UnlockLevels")}, locks {Locks()}");
+Say($"steering 2: mode {Pref("mode")}, tilt {Pref("tilt")}, level 1 shows \"{Active("Level1")}\", level 2 \"{Active("Level2")}\"; level 2 pressed");
 Find<LevelController>().OnLevelSelect(2);
 Run(1);
-Say("level 2 pressed while locked");
 Find<LevelController>().OnLevelSelect(1);
 Run(2);
 var game = Find<GameController>();
 game.OnPause();
 Say($"pause: dialog shows {Shows("PauseDialog")}, time scale {Time.timeScale}");
 game.Onresume();
-Say($"resume: dialog shows {Shows("PauseDialog")}, time scale {Time.timeScale}");
 for (int i = 0; i < 3; i++)
 {
     game.ChangeCameraArrow();
-    Say($"camera change: {Active("china bus")} shows");
+    Say($"resumed, camera changed: {Active("china bus")} shows");
 }
 game.ButtonSound(new AudioClip { name = "horn" });
-Scenes.Touch("OnCollisionEnter");
-Say($"crash: life {Life()}");
+Touch("OnCollisionEnter");
+Say($"crash: life {Life()}, steer buttons {GameObject.Find("SteerButtonL").GetComponent<Image>().enabled}");
 for (int played = 0; played < 6; played++)
 {
     int level = Pref("LevelNo");
     Run(60);
     var truck = Find<checkTruckCollision>().transform;
-    Say($"level {level}: {truck.gameObject.name} at {truck.position} facing {truck.rotation.eulerAngles.y}°, "
-        + $"parking point {Active("ParkingPoint")}, map at {Find<MapCanvasController>().transform.position}, "
-        + $"arrow facing {Find<LookAtScript>()?.transform.rotation.eulerAngles.y:0}°, steer buttons {GameObject.Find("SteerButtonL")?.GetComponent<Image>().enabled}, UI shows {Shows("UI")}");
-    Scenes.Touch("OnTriggerEnter", "Parking" + level);
-    Run(1);
-    Say($"entered Parking{level}: bar shows {Shows("ParkingBar")}");
+    Say($"level {level}: {truck.gameObject.name} at {truck.position} facing {truck.rotation.eulerAngles.y}°, parking point {Active("ParkingPoint")}, "
+        + $"map at {Find<MapCanvasController>().transform.position}, arrow facing {Find<LookAtScript>().transform.rotation.eulerAngles.y:0}°, UI shows {Shows("UI")}");
+    Touch("OnTriggerEnter", "Parking" + level);
     Run(60);
     foreach (var next in new[] { "NextTarget", "NextTarget2" })
         if (Shows(next))
         {
             Say($"first stop: {Showing()} shows, parking point {Active("ParkingPoint")}");
-            Scenes.Touch("OnTriggerEnter", next);
+            Touch("OnTriggerEnter", next);
             Run(60);
         }
     Run(400);
     Say($"parked: {Showing()} shows, time scale {Time.timeScale}, unlocked {Pref("UnlockLevels")}");
-    if (Shows("RateUs"))
-    {
-        if (level == 2) game.OnReview(); else game.OnNoReview();
-        Say($"rate dialog answered: shows {Shows("RateUs")}, last link {Engine.url}");
-    }
+    if (level == 2) game.OnReview();
+    game.OnNoReview();
     game.OnNext();
     Run(2);
     game = Find<GameController>();
 }
 for (int i = 0; i < 15; i++)
-    Scenes.Touch("OnCollisionEnter");
+    Touch("OnCollisionEnter");
 Say($"15 crashes: life {Life()}, fail dialog shows {Shows("GameFail")}, time scale {Time.timeScale}");
 game.OnRestart();
 Run(2);
@@ -84,14 +74,12 @@ Find<GameController>().OnRestartfree();
 Run(1);
 Find<GameController>().OnHome();
 Run(1);
-Say("home");
 
 PlayerPrefs.DeleteAll();
 Engine.Load("StageSelection");
-Say("a new player's first run");
+Say("a new player's first run; back");
 Find<StageSelection>().OnBack();
 Run(1);
-Say("stage selection, back");
 Engine.Load("StageSelection");
 Find<StageSelection>().ModeSelect(2);
 Run(61);
@@ -101,10 +89,9 @@ vehicles.OnPrevious();
 Say($"previous: {Active("Vehicles")} shows");
 vehicles.OnNext();
 vehicles.OnNext();
-Say($"next, next: {Active("Vehicles")} shows");
+Say($"next, next: {Active("Vehicles")} shows; back");
 vehicles.OnBack();
 Run(1);
-Say("back");
 Find<StageSelection>().ModeSelect(2);
 Run(1);
 Find<MyVehicleController>().OnNext();
@@ -114,10 +101,10 @@ var free = Find<checkTruckCollision>().transform;
 Say($"vehicle {Pref("vehicleNo")}: {free.gameObject.name} at {free.position}, parking point {Active("ParkingPoint")}, steer buttons {GameObject.Find("SteerButtonL").GetComponent<Image>().enabled}");
 
 Engine.Load("ChallangeMode");
-Scenes.Stand("Road");
+Stand("Road");
 Run(2);
 Say($"wheels on the road: marker shows {Shows("ParkingPanel")}");
-Scenes.Stand("Parking");
+Stand("Parking");
 Run(60);
 Say($"wheels on parking ground: marker shows {Shows("ParkingPanel")}, {Showing()} shows, time scale {Time.timeScale}");
 Find<GameOver>().OnNext();
@@ -125,13 +112,11 @@ Run(1);
 Say($"next: level {Pref("LevelNo")}, time scale {Time.timeScale}");
 Find<GameOver>().OnRestart();
 Run(1);
-Say($"restart: time scale {Time.timeScale}");
 Find<GameOver>().OnHome();
 Run(1);
-Say("home");
 
-Scenes.Timed(false);
-Scenes.Timed(true);
+Timed(false);
+Timed(true);
 Say($"two timed objects, one detaching: Bomb shows {Shows("Bomb")}");
 Run(61);
 Say($"after 1 s: Bomb shows {Shows("Bomb")}, a Shard shows {Shows("Shard")}");
@@ -144,34 +129,12 @@ Say($"table[a][b] = 1: ContainsKey(a, b) {table.ContainsKey("a", "b")}, first ke
 var manager = Z.GameManager.Instance;
 manager.Create();
 Engine.Load("MainMenu");
-Run(1);
 Say($"GameManager kept {Shows("GameManager")}, the same {Z.GameManager.Instance == manager}, ZAds {Shows("ZAds")}, ZAudioManager {Shows("ZAudioManager")}");
 
-static void Run(int frames)
-{
-    for (int i = 0; i < frames; i++) Engine.Frame();
-}
-
 static void Say(string text) => Console.WriteLine($"[{Engine.scene}] {text}");
-
-static T Find<T>() => UnityEngine.Object.FindObjectOfType<T>();
-
-static bool Shows(string name) => GameObject.Find(name) != null;
 
 static int Pref(string key) => PlayerPrefs.GetInt(key);
 
 static string Life() => GameObject.Find("Life").GetComponent<Text>().text;
 
 static string Showing() => string.Join(" ", new[] { "LevelComplete", "RateUs", "NextTarget", "NextTarget2", "UI" }.Concat(Enumerable.Range(1, 5).Select(i => "Passenger" + i)).Where(Shows));
-
-static string Active(string parent)
-{
-    var t = GameObject.Find(parent).transform;
-    return string.Join(" ", Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => c.gameObject.activeSelf).Select(c => c.gameObject.name));
-}
-
-static string Locks()
-{
-    var t = GameObject.Find("Levels").transform;
-    return string.Concat(Enumerable.Range(0, 10).Select(i => t.GetChild(i).GetChild(0).gameObject.activeSelf ? "#" : "o"));
-}

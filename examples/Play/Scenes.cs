@@ -27,12 +27,11 @@ public static class Scenes
         return g;
     }
 
-    static GameObject Target(string name, GameObject parent, Vector3 position)
+    static Transform Target(string name, GameObject parent)
     {
         var g = Obj(name, parent, false, "destination");
-        g.transform.position = position;
         g.AddComponent<Collider>();
-        return g;
+        return g.transform;
     }
 
     static AudioClip Clip() => new AudioClip { name = "click" };
@@ -91,8 +90,8 @@ public static class Scenes
         size.UI = ui;
         size.compltDialog = Obj("LevelComplete", null, false);
         size.RateUSDialog = Obj("RateUs", null, false);
-        size.NextTarget = Target("NextTarget", null, new Vector3(0, 0, 200));
-        size.NextTarget2 = Target("NextTarget2", null, new Vector3(0, 0, 300));
+        size.NextTarget = Target("NextTarget", null).gameObject;
+        size.NextTarget2 = Target("NextTarget2", null).gameObject;
         size.Destination1 = destination1;
         size.Destination2 = destination2;
         size.Passengers = Enumerable.Range(1, 5).Select(i => Obj("Passenger" + i, null, false)).ToArray();
@@ -116,7 +115,7 @@ public static class Scenes
             var start = Obj("Start" + i, game.StartPosition).transform;
             start.position = new Vector3(i * 100, 0, 0);
             start.rotation = Quaternion.Euler(0, i * 10, 0);
-            Target("Parking" + i, game.ParkingPoint, new Vector3(i * 100, 0, 50));
+            Target("Parking" + i, game.ParkingPoint).position = new Vector3(i * 100, 0, 50);
         }
         var bar = Panel(game.UI, game.ParkingPoint.transform.GetChild(5).gameObject, game.ParkingPoint.transform.GetChild(4).gameObject);
         game.rateDialog = bar.RateUSDialog;
@@ -158,10 +157,26 @@ public static class Scenes
         over.audio = Clip();
     }
 
+    public static void Run(int frames)
+    {
+        for (int i = 0; i < frames; i++) Engine.Frame();
+    }
+
+    public static T Find<T>() => UnityEngine.Object.FindObjectOfType<T>();
+
+    public static bool Shows(string name) => GameObject.Find(name) != null;
+
+    /// <summary>The names of the parent's children that are active themselves.</summary>
+    public static string Active(string parent)
+    {
+        var t = GameObject.Find(parent).transform;
+        return string.Join(" ", Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => c.gameObject.activeSelf).Select(c => c.gameObject.name));
+    }
+
     /// <summary>What the physics would deliver: the truck entering or leaving a trigger, or a crash.</summary>
     public static void Touch(string message, string trigger = null)
     {
-        var truck = UnityEngine.Object.FindObjectOfType<checkTruckCollision>().gameObject;
+        var truck = Find<checkTruckCollision>().gameObject;
         truck.SendMessage(message, trigger == null ? new Collision() : GameObject.Find(trigger).GetComponent<Collider>());
     }
 

@@ -19,8 +19,6 @@ public class JobTests
         Run(1);
     }
 
-    static int Pref(string key) => PlayerPrefs.GetInt(key);
-
     /// <summary>Drives into the trigger and holds for a second.</summary>
     static void Park(string trigger)
     {

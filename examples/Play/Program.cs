@@ -58,8 +58,7 @@ for (int played = 0; played < 6; played++)
         }
     Run(400);
     Say($"parked: {Showing()} shows, time scale {Time.timeScale}, unlocked {Pref("UnlockLevels")}");
-    if (level == 2) game.OnReview();
-    game.OnNoReview();
+    if (level == 2) game.OnReview(); else game.OnNoReview();
     game.OnNext();
     Run(2);
     game = Find<GameController>();
@@ -132,8 +131,6 @@ Engine.Load("MainMenu");
 Say($"GameManager kept {Shows("GameManager")}, the same {Z.GameManager.Instance == manager}, ZAds {Shows("ZAds")}, ZAudioManager {Shows("ZAudioManager")}");
 
 static void Say(string text) => Console.WriteLine($"[{Engine.scene}] {text}");
-
-static int Pref(string key) => PlayerPrefs.GetInt(key);
 
 static string Life() => GameObject.Find("Life").GetComponent<Text>().text;
 

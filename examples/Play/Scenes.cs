@@ -166,6 +166,8 @@ public static class Scenes
 
     public static bool Shows(string name) => GameObject.Find(name) != null;
 
+    public static int Pref(string key) => PlayerPrefs.GetInt(key);
+
     /// <summary>The names of the parent's children that are active themselves.</summary>
     public static string Active(string parent)
     {

@@ -23,10 +23,10 @@ public class CheckWheelCollision : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		IsWheelHit = FL.GetGroundHit(out hit) ;
-		IsWheelHit = FR.GetGroundHit(out hit) ;
-		IsWheelHit = BL.GetGroundHit(out hit) ;
-		IsWheelHit = BR.GetGroundHit(out hit) ;
+		IsWheelHit = FL.GetGroundHit(out hit) && hit.collider.gameObject.tag == "parking";
+		IsWheelHit &= FR.GetGroundHit(out hit) && hit.collider.gameObject.tag == "parking";
+		IsWheelHit &= BL.GetGroundHit(out hit) && hit.collider.gameObject.tag == "parking";
+		IsWheelHit &= BR.GetGroundHit(out hit) ;
 		wheelHit = IsWheelHit;
 		if(IsWheelHit){
 			// Only ground tagged "parking" sets the flag.

@@ -236,6 +236,9 @@ public class JobTests
         Stand("Road");
         Run(1);
         Assert.False(Shows("ParkingPanel"));
+        GameObject.Find("BR").GetComponent<WheelCollider>().ground = GameObject.Find("Parking").GetComponent<Collider>();
+        Run(1);
+        Assert.False(Shows("ParkingPanel"));
         Stand("Parking");
         Run(60);
         Assert.True(Shows("LevelComplete"));

@@ -15,8 +15,8 @@ public class MainMenuControler : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// A sleep timeout of -1 stops the screen from dimming or locking while this menu is open.
-		Screen.sleepTimeout = (int)-1;
+		// NeverSleep stops the screen from dimming or locking while this menu is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

@@ -104,7 +104,7 @@ public class GameController : MonoBehaviour
         Application.LoadLevel("MainMenu");
     }
     public void ButtonSound(AudioClip clip) {
-        Camera.main.GetComponent<AudioSource>().PlayOneShot(clip);;
+        Camera.main.GetComponent<AudioSource>().PlayOneShot(clip);
     }
     /// <summary>
     /// Moves LevelNo on, only below the unlocked count and never past 10, then reloads GamePlay.
